@@ -150,10 +150,8 @@ namespace MonstroLoopado2
                     Console.WriteLine("A porta agora está apenas fechada, ela estava trancada");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else 
+                else if (o != "sair")
                 {
-                    // "sair" also reaches this branch, so quitting prints the invalid-option text
-                    // before "SAINDO".
                     Console.WriteLine("Opção Inválida...\nNão demore muito que algo pode acontecer...");
                 }
 

@@ -128,13 +128,14 @@ namespace MonstroLoopado2.Tests
         }
 
         [Fact]
-        public void SairInAnyCaseQuits()
+        public void SairInAnyCaseQuitsWithoutTheInvalidOptionText()
         {
             foreach (string quit in new[] { "sair", "SAIR" })
             {
                 string output = Play(quit);
 
                 Assert.Contains("SAINDO.......", output);
+                Assert.DoesNotContain("Opção Inválida", output);
                 Assert.Equal(2, output.Split(Prompt).Length);
             }
         }
