@@ -15,7 +15,7 @@ namespace MonstroLoopado2
             string porta = "fechada";
             // The player's choice, which also controls the loop. Game-over branches set it to
             // "sair" so the while condition ends the game.
-            string o = "";
+            string opcao = "";
             string enter1 = "> Tecle enter para continuar...";
             // Holds "sim" when an event happens this turn, otherwise "não".
             string eventos = "não";
@@ -58,61 +58,61 @@ namespace MonstroLoopado2
                 Console.Write("> Escolha uma opção > ");
                 Console.ForegroundColor = ConsoleColor.DarkYellow;
                 // Lower-casing lets "SAIR" or "Sair" quit as well.
-                o = Console.ReadLine().ToLower(); // Aceitar letras maiusculas
+                opcao = Console.ReadLine().ToLower(); // Aceitar letras maiusculas
                 Console.ForegroundColor = ConsoleColor.White;
 
 
                 /// Situações da Porta (Comandos)
-                if ((o == "1") && (porta == "fechada"))
+                if ((opcao == "1") && (porta == "fechada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Green;
                     porta = "aberta";
                     Console.WriteLine("Voce abriu a porta");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "1") && (porta == "aberta"))
+                else if ((opcao == "1") && (porta == "aberta"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "aberta";
                     Console.WriteLine("A porta ja esta aberta");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "1") && (porta == "trancada"))
+                else if ((opcao == "1") && (porta == "trancada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "trancada";
                     Console.WriteLine("A porta esta trancada, você deve destrancar primeiro");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "2") && (porta == "fechada"))
+                else if ((opcao == "2") && (porta == "fechada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "fechada";
                     Console.WriteLine("Ela ja está fechada");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "2") && (porta == "aberta"))
+                else if ((opcao == "2") && (porta == "aberta"))
                 {
                     Console.ForegroundColor = ConsoleColor.Green;
                     porta = "fechada";
                     Console.WriteLine("Voce fechou a porta, ela estava aberta");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "2") && (porta == "trancada"))
+                else if ((opcao == "2") && (porta == "trancada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "trancada";
                     Console.WriteLine("A porta está trancada, destranque ela primeiro");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "3") && (porta == "aberta"))
+                else if ((opcao == "3") && (porta == "aberta"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "aberta";
                     Console.WriteLine("A porta esta aberta, você deve fechar ela primeiro");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "3") && (porta == "fechada"))
+                else if ((opcao == "3") && (porta == "fechada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Green;
                     // Locking only works from "fechada". An open door has to be closed first.
@@ -120,28 +120,28 @@ namespace MonstroLoopado2
                     Console.WriteLine("Você trancou a porta");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "3") && (porta == "trancada"))
+                else if ((opcao == "3") && (porta == "trancada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "trancada";
                     Console.WriteLine("A porta ja estava trancada e permanece trancada");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "4") && (porta == "aberta"))
+                else if ((opcao == "4") && (porta == "aberta"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "aberta";
                     Console.WriteLine("A porta esta aberta, não precisa destrancar");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "4") && (porta == "fechada"))
+                else if ((opcao == "4") && (porta == "fechada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Blue;
                     porta = "fechada";
                     Console.WriteLine("A porta esta fechada, para destrancar, tranque a porta primeiro");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if ((o == "4") && (porta == "trancada"))
+                else if ((opcao == "4") && (porta == "trancada"))
                 {
                     Console.ForegroundColor = ConsoleColor.Green;
                     // Unlocking returns the door to "fechada", not "aberta". Opening it takes
@@ -150,18 +150,18 @@ namespace MonstroLoopado2
                     Console.WriteLine("A porta agora está apenas fechada, ela estava trancada");
                     Console.ForegroundColor = ConsoleColor.White;
                 }
-                else if (o != "sair")
+                else if (opcao != "sair")
                 {
                     Console.WriteLine("Opção Inválida...\nNão demore muito que algo pode acontecer...");
                 }
 
-                if(o == "sair")
+                if(opcao == "sair")
                 {
                     Console.WriteLine("SAINDO.......");
                 }
 
                 /// Eventos (Inicio)
-                if ((porta == "aberta") && (eventos == "não") && (o != "sair") ||(porta == "fechada") && (eventos == "não") && (o != "sair")||(porta == "trancada") && (eventos == "não") && (o != "sair"))
+                if ((porta == "aberta") && (eventos == "não") && (opcao != "sair") ||(porta == "fechada") && (eventos == "não") && (opcao != "sair")||(porta == "trancada") && (eventos == "não") && (opcao != "sair"))
                 {
                     Console.ForegroundColor = ConsoleColor.DarkBlue;
                     Console.WriteLine("Nada aconteceu... Por enquanto.");
@@ -173,20 +173,20 @@ namespace MonstroLoopado2
                     // quit, the final messages stay visible.
                     Console.Clear();
                 }
-                else if ((porta == "aberta") && (eventos == "sim") && (o != "sair"))
+                else if ((porta == "aberta") && (eventos == "sim") && (opcao != "sair"))
                 {
                     Console.ForegroundColor = ConsoleColor.DarkRed;
                     Console.WriteLine("Você é atacado por alguma criatura. Ela avança sobre você de dentro da porta aberta. Fim de jogo");
                     // Reusing the quit value here ends the loop without a separate game-over flag.
-                    o = "sair";
+                    opcao = "sair";
                 }
-                else if ((porta == "fechada") && (eventos == "sim") && (o != "sair"))
+                else if ((porta == "fechada") && (eventos == "sim") && (opcao != "sair"))
                 {
                     Console.ForegroundColor = ConsoleColor.DarkRed;
                     Console.WriteLine("Com um estrondo, a porta fechada é feita em pedaços e algo avança em sua direção, um monstro?. Fim de jogo");
-                    o = "sair";
+                    opcao = "sair";
                 }
-                else if ((porta == "trancada") && (eventos == "sim") && (o != "sair"))
+                else if ((porta == "trancada") && (eventos == "sim") && (opcao != "sair"))
                 {
                     Console.ForegroundColor = ConsoleColor.DarkYellow;
                     // Only the locked door survives an event, and the game continues.
@@ -200,7 +200,7 @@ namespace MonstroLoopado2
                 /// Eventos (Fim)
 
             }
-            while (o != "sair");
+            while (opcao != "sair");
 
             // Loopings (Fim)
             Console.ReadLine();
