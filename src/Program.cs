@@ -19,7 +19,7 @@ namespace MonstroLoopado2
             string enter1 = "> Tecle enter para continuar...";
             // Holds "sim" when an event happens this turn, otherwise "não".
             string eventos = "não";
-            Random evento = new Random();
+            Random sorteio = new Random();
 
             /// Inicio do Jogo
             /// Texto do inicio do jogo
@@ -31,7 +31,7 @@ namespace MonstroLoopado2
             do
             {
                 // Sorteio do evento desta rodada
-                if (evento.Next(1, 6) == 1)
+                if (sorteio.Next(1, 6) == 1)
                 {
                     // Next(1, 6) returns 1 to 5 because the upper bound is exclusive, so an event
                     // fires on about 1 turn in 5.
